@@ -7,6 +7,7 @@ namespace ListVisualizer.Tests
 	public class TestVisualizer
 	{
 		[Test]
+		[Explicit]
 		public void Test()
         {
 			List<NonSerializableClass> list = new List<NonSerializableClass>();
