@@ -55,6 +55,7 @@ namespace ListVisualizer
 			// Write the list in binary to the stream.
 			Stream stream = new MemoryStream();
 			SerializeList(list, stream);
+			stream.Position = 0;
 
 			return stream;
 		}

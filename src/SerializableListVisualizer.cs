@@ -24,10 +24,9 @@ namespace ListVisualizer
 					{
 						if (objectProvider.IsObjectReplaceable)
 						{
-							// The stream is not rewound before ReplaceData, so its position is
-							// left at the end of the serialized list.
 							MemoryStream memoryStream = new MemoryStream();
 							VisualizerObjectSource.Serialize( memoryStream, form.List );
+							memoryStream.Position = 0;
 							objectProvider.ReplaceData( memoryStream );
 						}
 					}
