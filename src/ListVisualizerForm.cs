@@ -25,7 +25,8 @@ namespace ListVisualizer
 			this.dataGridView = new DataGridView();
 			this.dataGridView.Dock = DockStyle.Fill;
 			this.dataGridView.ReadOnly = !isEditable;
-			this.dataGridView.DataSource = list;
+			this.dataGridView.AllowUserToAddRows = false;
+			this.dataGridView.DataSource = new BindingSource(list, null);
 
 			Button okButton = new Button();
 			okButton.Text = "OK";
