@@ -1,8 +1,14 @@
 using System.Diagnostics;
 using System.Windows.Forms;
 using System.Collections;
+using System.Collections.Generic;
 
 using Microsoft.VisualStudio.DebuggerVisualizers;
+
+[assembly: DebuggerVisualizer(typeof(ListVisualizer.ListVisualizer),
+	typeof(ListVisualizer.ListVisualizerObjectSource),
+	Target = typeof(List<>),
+	Description = "List Visualizer")]
 
 namespace ListVisualizer
 {

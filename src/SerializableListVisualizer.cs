@@ -3,6 +3,11 @@ using System.Windows.Forms;
 using Microsoft.VisualStudio.DebuggerVisualizers;
 using System.Collections;
 using System.Diagnostics;
+using System.Collections.Generic;
+
+[assembly: DebuggerVisualizer(typeof(ListVisualizer.SerializableListVisualizer),
+	Target = typeof(List<>),
+	Description = "Serializable List Visualizer")]
 
 namespace ListVisualizer
 {
