@@ -50,8 +50,9 @@ namespace ListVisualizer.Tests
 
 		public override bool  Equals(object obj)
 		{
-			NonSerializableClass surrogateClass = (NonSerializableClass)obj;
-			return this.id == surrogateClass.Id
+			NonSerializableClass surrogateClass = obj as NonSerializableClass;
+			return surrogateClass != null
+				&& this.id == surrogateClass.Id
 				&& this.name == surrogateClass.Name;
 		}
 
