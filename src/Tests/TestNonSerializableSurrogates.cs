@@ -77,7 +77,7 @@ namespace ListVisualizer.Tests
 		}
 
 		[Test]
-		public void Test2()
+		public void TestNonSerializableListSerialization()
 		{
 			List<NonSerializableClass> serializableList = new List<NonSerializableClass>();
 			serializableList.Add(new NonSerializableClass(1, "Name1"));
