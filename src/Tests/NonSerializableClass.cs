@@ -50,10 +50,10 @@ namespace ListVisualizer.Tests
 
 		public override bool  Equals(object obj)
 		{
-			NonSerializableClass surrogateClass = obj as NonSerializableClass;
-			return surrogateClass != null
-				&& this.id == surrogateClass.Id
-				&& this.name == surrogateClass.Name;
+			NonSerializableClass nonSerializableObject = obj as NonSerializableClass;
+			return nonSerializableObject != null
+				&& this.id == nonSerializableObject.Id
+				&& this.name == nonSerializableObject.Name;
 		}
 
 		public override int  GetHashCode()

@@ -17,10 +17,10 @@ namespace ListVisualizer.Tests
 			StreamingContext context)
 		{
 			Debug.Assert(obj is NonSerializableClass, "obj is NonSerializableClass");
-			NonSerializableClass surrogateClass = (NonSerializableClass)obj;
+			NonSerializableClass nonSerializableObject = (NonSerializableClass)obj;
 
-			info.AddValue("Id", surrogateClass.Id);
-			info.AddValue("Name", surrogateClass.Name);
+			info.AddValue("Id", nonSerializableObject.Id);
+			info.AddValue("Name", nonSerializableObject.Name);
 		}
 
 		public object SetObjectData(
@@ -30,10 +30,10 @@ namespace ListVisualizer.Tests
 			ISurrogateSelector selector)
 		{
 			Debug.Assert(obj is NonSerializableClass, "obj is NonSerializableClass");
-			NonSerializableClass surrogateClass = (NonSerializableClass)obj;
+			NonSerializableClass nonSerializableObject = (NonSerializableClass)obj;
 
-			surrogateClass.Id = info.GetInt32("Id");
-			surrogateClass.Name = info.GetString("Name");
+			nonSerializableObject.Id = info.GetInt32("Id");
+			nonSerializableObject.Name = info.GetString("Name");
 
 			return obj;
 		}
