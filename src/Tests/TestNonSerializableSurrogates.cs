@@ -79,9 +79,9 @@ namespace ListVisualizer.Tests
 		[Test]
 		public void TestNonSerializableListSerialization()
 		{
-			List<NonSerializableClass> serializableList = new List<NonSerializableClass>();
-			serializableList.Add(new NonSerializableClass(1, "Name1"));
-			serializableList.Add(new NonSerializableClass(2, "Name2"));
+			List<NonSerializableClass> nonSerializableList = new List<NonSerializableClass>();
+			nonSerializableList.Add(new NonSerializableClass(1, "Name1"));
+			nonSerializableList.Add(new NonSerializableClass(2, "Name2"));
 
 			MemoryStream stream = new MemoryStream();
 
@@ -89,15 +89,15 @@ namespace ListVisualizer.Tests
 			NonSerializableSurrogateSelector selector =
 				new NonSerializableSurrogateSelector();
 
-			BinaryFormatter format = new BinaryFormatter();
-			format.SurrogateSelector = selector;
-			format.Serialize(stream, serializableList);
+			BinaryFormatter formatter = new BinaryFormatter();
+			formatter.SurrogateSelector = selector;
+			formatter.Serialize(stream, nonSerializableList);
 
 			stream.Position = 0;
 
 			// Deserialize:
 			List<NonSerializableClass> list =
-				(List<NonSerializableClass>)format.Deserialize(stream);
+				(List<NonSerializableClass>)formatter.Deserialize(stream);
 
 			foreach (NonSerializableClass i in list)
 			{
